@@ -21,5 +21,7 @@ public class BreakScript : MonoBehaviour {
 	public void RemoveBreak(){
 			
 			BreakApply.BrakeValue =0;			
+			// Clears the brake trigger and the brake light a second later.
+			BreakApply.StartCoroutine("applybreak");
 	}
 }

@@ -596,8 +596,8 @@ public class CarController : MonoBehaviour {
 					// clears it.
 					if(!iscollided){
 						GameObject gameObj = GameObject.FindGameObjectWithTag("GamePlay");
-						// Needs an object tagged GamePlay; 1 is passed as the message argument.
-						gameObj.SendMessage("SetGameOverWithCrash", 1);
+						// Needs an object tagged GamePlay; true ends its game.
+						gameObj.SendMessage("SetGameOverWithCrash", true);
 						GetComponent<AudioSource>().PlayOneShot(crashsound);
 						
 						

@@ -48,8 +48,8 @@ public class GameCompleteScript : MonoBehaviour {
 		// Example: 1 min 20 s gives t = 80 and a score of 80*3 + (180-80) = 340, which comes to 2t
 		// + 180.
 		scre = ((min * 60) + secnd)*3 + (180-((min*60)+secnd));
-        // The check runs before the increment, so the stored count can reach 11.
-        if (PlayerPrefs.GetInt("UnLockedLevels") <= 10)
+        // Stops at 10, the last level.
+        if (PlayerPrefs.GetInt("UnLockedLevels") < 10)
         {
             int incre = PlayerPrefs.GetInt("UnLockedLevels") + 1;
             PlayerPrefs.SetInt("UnLockedLevels", incre);
@@ -60,9 +60,9 @@ public class GameCompleteScript : MonoBehaviour {
             NextBtn.SetActive(false);
         }
         Debug.Log ("playerpref value in gamecomplete : " + PlayerPrefs.GetInt ("LevelNo"));
-		// LevelNo is moved on so that reloading the scene plays the next level. Level 10 becomes
-		// 11, and Next is hidden for it.
-		if (PlayerPrefs.GetInt ("LevelNo") <= 10) {
+		// LevelNo is moved on so that reloading the scene plays the next level. Level 10 stays 10,
+		// and Next is hidden for it.
+		if (PlayerPrefs.GetInt ("LevelNo") < 10) {
 			int increment = PlayerPrefs.GetInt ("LevelNo") + 1;
 			Debug.Log ("leve; num : " + increment);
 			PlayerPrefs.SetInt ("LevelNo", increment);

@@ -21,18 +21,22 @@ public class Timer : MonoBehaviour
 		// Update is called once per frame
 		void Update () 
 		{
-				// TimeUp is called on every frame while min is 0, not once.
-				if(min == 0)
+				// The clock stops once the time is up, so TimeUp is called once.
+				if(min < 0)
 				{
-						gamecompscript.TimeUp();
+						return;
 				}
 				sec = sec - Time.deltaTime ;
-				// The minute drops as soon as sec falls below 1. For example, 9:00.98 becomes
-				// 8:59, so ":00" is never shown.
-				if (((int)sec) == 0)
+				// The minute drops when sec falls below 0, so ":00" shows for a whole second. Below
+				// 00:00 the time is up.
+				if (sec < 0)
 				{
 						min -- ;
-						sec = 59  ;
+						sec = sec + 60  ;
+				}
+				if(min < 0)
+				{
+						gamecompscript.TimeUp();
 				}
 				if(min>0)
 				{

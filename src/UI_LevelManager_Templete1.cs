@@ -90,7 +90,8 @@ public void OnBack()
 
 public void OnPlay()
 {
-		// This only logs the stored level and loads nothing.
+		// Loads the gameplay scene (build index 2) with the stored LevelNo, as GetlevelSetImage does.
 		Debug.Log ("on Play is called && loading level :" + PlayerPrefs.GetInt ("LevelNo" , 0));
+		Application.LoadLevel (2) ;
 }
 }
