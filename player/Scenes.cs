@@ -130,7 +130,7 @@ public static class Scenes
 		liftButtons.lifterup = up;
 		liftButtons.lifterdown = down;
 		Ui("SteeringWheel", canvas).AddComponent<Rotation>();
-		GameObject tapHere = Ui("TapHere", canvas);
+		GameObject tapHere = Ui("tap here", canvas);
 		tapHere.AddComponent<ImageFadeInOut>().taphere = tapHere.AddComponent<Image>();
 
 		// The vehicles, in this order: the first active one is the Maincar the HUD drives.

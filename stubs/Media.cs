@@ -19,7 +19,7 @@ namespace UnityEngine
 	{
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Linear }
 
 	public class AudioSource : Behaviour
 	{

@@ -200,7 +200,10 @@ public class Jobs
 		Assert.Contains("text 09:57", output.Of("show TimerText"));
 		Assert.Contains("Ad shown: interstitial-pause\n", output.Of("click Restart"));
 		Assert.Contains("Scene 2: gameplay", output.Of("click Restart"));
-		Assert.Contains("Scene 0: splash", Player.Run([.. Player.Level1, "click Pause", "click Menu"]).Of("click Menu"));
+		output = Player.Run([.. Player.Level1, "click Pause", "click Menu", "wait 2"]);
+		Assert.Contains("Scene 0: splash", output.Of("click Menu"));
+		Assert.Contains("Scene 3: main menu", output.Of("wait 2"));
+		Assert.DoesNotContain("Ad shown: interstitial-start", output.Of("wait 2"));
 	}
 
 	[Fact]
@@ -223,17 +226,17 @@ public class Jobs
 	[Fact]
 	public void PoliceLightsBlink()
 	{
-		string output = Player.Run([.. Player.Level1, "show TowRedLight", "wait 0.5", "show TowBlueLight"]);
-		Assert.Contains("TowRedLight: active True", output.Of("show TowRedLight"));
-		Assert.Contains("TowBlueLight: active True", output.Of("show TowBlueLight"));
+		string output = Player.Run([.. Player.Level1, "show TowBlueLight", "wait 0.5", "show TowRedLight"]);
+		Assert.Contains("TowBlueLight: active False", output.Of("show TowBlueLight"));
+		Assert.Contains("TowRedLight: active False", output.Of("show TowRedLight"));
 	}
 
 	[Fact]
 	public void TapHereFadesIn()
 	{
-		string output = Player.Run([.. Player.Level1, "show TapHere", "wait 1", "show TapHere"]);
-		Assert.Contains("color RGBA(1, 1, 1, 0),", output.Of("show TapHere", true));
-		Assert.Contains("color RGBA(1, 1, 1, 0.5),", output.Of("show TapHere"));
+		string output = Player.Run([.. Player.Level1, "show tap here", "wait 1", "show tap here"]);
+		Assert.Contains("color RGBA(1, 1, 1, 0),", output.Of("show tap here", true));
+		Assert.Contains("color RGBA(1, 1, 1, 0.5),", output.Of("show tap here"));
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ static class Player
 	public static readonly string[] OffTrailer = { "enter LifterFork Car1", "enter CarParking Car1", "enter LifterFork Car2", "enter CarParking Car2" };
 
 	/// <summary>What completes each of levels 1 to 5; levels 6 to 10 play as 1 to 5.</summary>
-	static string[] Play(int level)
+	public static string[] Play(int level)
 	{
 		switch ((level - 1) % 5 + 1)
 		{
