@@ -246,7 +246,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's message method by name, if it has one.</summary>
-		public static void Call(Component script, string methodName, params object[] args)
+		internal static void Call(Component script, string methodName, params object[] args)
 		{
 			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(script.GetType(), methodName);
 			if (!methods.TryGetValue(key, out MethodInfo method))
