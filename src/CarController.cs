@@ -168,6 +168,7 @@ public class CarController : MonoBehaviour {
 	
 	public void isGameStarted(bool temp){
 		isGameStart = temp;
+		StartTheCar = temp;
 	}
 	
 	

@@ -1,5 +1,5 @@
 // Stand-in for the MoPub ad service, which is not rebuilt: the ad unit ids the game uses, and
-// loading and showing printed. An interstitial shows only once it was loaded, and then once.
+// showing printed. An interstitial shows only once it was loaded, and then once.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -250,7 +250,9 @@ public class Jobs
 	[Fact]
 	public void CarControllerDrivesFromItsPads()
 	{
-		string output = Player.Run([.. Player.Level1, "click Start", "wait 2.1", "touch Gas", "wait 0.1", "show GamePlayWheelRL"]);
+		string output = Player.Run([.. Player.Level1, "touch Horn", "click Start", "wait 2.1", "touch Horn", "touch Gas", "wait 0.1", "show GamePlayWheelRL"]);
+		Assert.DoesNotContain("Sound: horn", output.Of("touch Horn", first: true));
+		Assert.Contains("Sound: horn", output.Of("touch Horn"));
 		Assert.Contains("motorTorque 300, brakeTorque 0", output.Of("show GamePlayWheelRL"));
 	}
 }
