@@ -129,7 +129,7 @@ public class CarMoving : MonoBehaviour {
 		if(BrakeValue == 1) {
 			breaktriger = true;
 
-			if(!reverselight.activeSelf)
+			if(reverselight == null || !reverselight.activeSelf)
 			{
 			backlight.SetActive(true);
 			}

@@ -136,6 +136,7 @@ public class CarworkingwithTrailer : MonoBehaviour {
 			}
             if (contact.otherCollider.tag == "park") {
                 gamecompscript.LevelComp();
+                break;
             }
         }
         Debug.Log("in oncollisionenter .................................."+collision.gameObject.tag);
@@ -199,6 +200,7 @@ public class CarworkingwithTrailer : MonoBehaviour {
                     sound1.playCollision();
                     gamecompscript.LevelFail();
 					leveldone = true;
+					break;
 				}
 			}
 		}

@@ -45,9 +45,9 @@ public class LifterWorking : MonoBehaviour
 				if (liftup == true && defaultanimation && liftupword == true)
 				{
 						Debug.Log ("liftup is true");
-						liftupword = false;
 						if (GetComponent<Animation>().isPlaying == false)
 						{
+								liftupword = false;
 								liftup = false;
 							this.gameObject.GetComponent<Animation>().Play("up");
 						}

@@ -130,11 +130,13 @@ public class Jobs
 	[Fact]
 	public void LifterMovesItsForkAndOpensThePlane()
 	{
-		string output = Player.Run([.. Player.Reach(2), "click Up", "wait 1.1", "click Down", "wait 1.1", "click Down", "wait 1.1", "enter Lifter PlanArea"]);
+		string output = Player.Run([.. Player.Reach(2), "click Up", "wait 1.1", "click Down", "wait 1.1", "click Down", "click Up", "wait 2.1", "enter Lifter PlanArea"]);
 		output = output.Substring(output.LastIndexOf("> click Next"));
-		Assert.Contains("Lifter plays up", output.Of("click Up"));
+		Assert.Contains("Lifter plays up", output.Of("click Up", true));
 		Assert.Contains("Lifter plays Down", output.Of("click Down", true));
 		Assert.Contains("Lifter plays normal", output.Of("click Down"));
+		// Up pressed while "normal" still plays is kept until it ends.
+		Assert.Contains("Lifter plays up", output.Of("wait 2.1"));
 		Assert.Contains("AeroPlane plays open", output.Of("enter Lifter PlanArea"));
 	}
 
