@@ -30,7 +30,6 @@ public class gearScript : MonoBehaviour
 				
 				Debug.Log ("in gear forward");
 				
-				float accerator = Input.GetAxis ("Vertical");
 				
 				
 				// Forward sets -1 and shows the down button. Neutral and Back both set 1 and show
@@ -64,7 +63,6 @@ public class gearScript : MonoBehaviour
 				
 				Debug.Log ("in gear backward");
 				
-				float accerator = Input.GetAxis ("Vertical");
 				
 				geardown.SetActive(false);
 				gearup.SetActive(true);

@@ -31,7 +31,6 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && touchCount > 0 && touches[0].phase != TouchPhase.Ended; }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keys.Contains(key); }
-		public static float GetAxis(string axis) { return 0; }
 	}
 
 	public static class PlayerPrefs
