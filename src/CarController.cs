@@ -133,7 +133,7 @@ public class CarController : MonoBehaviour {
 		GameObject.Find ("gear").transform.position = updatedPos;
 		
 		// With the default steer setting of 15 this gives 270 / 15 = 18.
-		divider = 270.0f / (float)PlayerPrefs.GetInt("steer",15);
+		divider = 270.0f / PlayerPrefs.GetInt("steer",15);
 		
 		// A missing key reads 0, so four-wheel drive stays off unless the setting is 1.
 		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive")==1?true:false;	
