@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Accelerate : MonoBehaviour {
 
-	private CarMoving accelerateLifter;
+	private CarMoving maincar;
 	public GameObject lifter;
 
 	void Start () {
@@ -14,18 +14,18 @@ public class Accelerate : MonoBehaviour {
 	 void Update () {
 
 		// Looked up every frame, so clicks reach whichever object carries the Maincar tag now.
-		accelerateLifter = (CarMoving)GameObject.FindGameObjectWithTag( "Maincar").GetComponent("CarMoving");
+		maincar = (CarMoving)GameObject.FindGameObjectWithTag( "Maincar").GetComponent("CarMoving");
 	 }
 
 	public void clickstart(){
 		Debug.Log("in clickstart");
-		accelerateLifter.RaceValue=1;
+		maincar.RaceValue=1;
 
 	}
 	
 	public void clickend(){
 		Debug.Log("in clickend end");
-		accelerateLifter.RaceValue=0;
+		maincar.RaceValue=0;
 
 	}
 }

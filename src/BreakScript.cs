@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BreakScript : MonoBehaviour {
 	
-	private CarMoving BreakApply;
+	private CarMoving maincar;
 	
 	void Start () {
 		
@@ -11,17 +11,17 @@ public class BreakScript : MonoBehaviour {
 	void Update () {
 		
 		// Looked up every frame so brake presses reach the current Maincar's CarMoving.
-		BreakApply = (CarMoving)GameObject.FindGameObjectWithTag( "Maincar").GetComponent("CarMoving");
+		maincar = (CarMoving)GameObject.FindGameObjectWithTag( "Maincar").GetComponent("CarMoving");
 	}
 	
 	public void ApplyBreak(){		
-			BreakApply.BrakeValue =1;		
+			maincar.BrakeValue =1;		
 	}
 	
 	public void RemoveBreak(){
 			
-			BreakApply.BrakeValue =0;			
+			maincar.BrakeValue =0;			
 			// Clears the brake trigger and the brake light a second later.
-			BreakApply.StartCoroutine("applybreak");
+			maincar.StartCoroutine("applybreak");
 	}
 }

@@ -16,7 +16,7 @@ public class CarParkingScript : MonoBehaviour {
 	public GameObject geardown;
 	public GameObject gearneutral;
     public static bool parked =false;
-	CarMoving InternalCam;
+	CarMoving maincar;
 	public GameObject MainCam;
 	public SmoothFollow smoothFollowScript;
     bool carlifteddone;
@@ -28,7 +28,7 @@ public class CarParkingScript : MonoBehaviour {
         // start already parked.
         parked = false;
 		done = false;
-		InternalCam = (CarMoving)GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving");
+		maincar = (CarMoving)GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving");
         gamecompscript = (GameCompleteScript)GameObject.Find("GameCompCond").GetComponent("GameCompleteScript");
 	}
 	
@@ -63,11 +63,11 @@ public class CarParkingScript : MonoBehaviour {
 			}
 			// The inner test always takes the else branch, so when the internal camera is on it
 			// gets switched off and the main camera is flipped with it.
-			if (InternalCam.internalcm.enabled == true) {
-				if (InternalCam.internalcm.enabled == false) {
-					InternalCam.internalcm.enabled = true;
+			if (maincar.internalcm.enabled == true) {
+				if (maincar.internalcm.enabled == false) {
+					maincar.internalcm.enabled = true;
 				} else {
-					InternalCam.internalcm.enabled = false;
+					maincar.internalcm.enabled = false;
 				}
 				MainCam.SetActive (!(MainCam.activeSelf));
 			}
@@ -107,11 +107,11 @@ public class CarParkingScript : MonoBehaviour {
 				car2.SetActive (false);
 				car2.SetActive (true);
 			}
-			if (InternalCam.internalcm.enabled == true) {
-				if (InternalCam.internalcm.enabled == false) {
-					InternalCam.internalcm.enabled = true;
+			if (maincar.internalcm.enabled == true) {
+				if (maincar.internalcm.enabled == false) {
+					maincar.internalcm.enabled = true;
 				} else {
-					InternalCam.internalcm.enabled = false;
+					maincar.internalcm.enabled = false;
 				}
 				MainCam.SetActive (!(MainCam.activeSelf));
 			}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Button handler that swaps between the car's internal camera and the main camera.
 /// </summary>
 public class InternalCamScript : MonoBehaviour {
-	CarMoving InternalCam;
+	CarMoving maincar;
 	public GameObject MainCam;
     public SoundManager sound1;
 	// Use this for initialization
@@ -15,19 +15,19 @@ public class InternalCamScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Looked up every frame so the current tagged car is used even after cars are swapped.
-		InternalCam = (CarMoving)GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving");
+		maincar = (CarMoving)GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving");
 	}
     public void IntercamEn()
     {
         sound1.playClickSound();
         Debug.Log("in internal cam fucnt");
-        if (InternalCam.internalcm.enabled == false)
+        if (maincar.internalcm.enabled == false)
         {
-            InternalCam.internalcm.enabled = true;
+            maincar.internalcm.enabled = true;
         }
         else
         {
-            InternalCam.internalcm.enabled = false;
+            maincar.internalcm.enabled = false;
         }
         // The main camera is flipped with the internal one, so the two stay opposite only while
         // they start out that way.

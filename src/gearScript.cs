@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class gearScript : MonoBehaviour
 {
-		CarMoving GearValue ;
+		CarMoving maincar ;
 		public GameObject gearup ;
 		public GameObject geardown ;
 		public GameObject gearNeutral ;
@@ -21,7 +21,7 @@ public class gearScript : MonoBehaviour
 		{
 			// Looked up again every frame so it follows the current Maincar. The gear handlers
 			// need Update to have run at least once.
-			GearValue =(CarMoving) GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving") ;
+			maincar =(CarMoving) GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving") ;
 		}
 		
 		public void GearForward()
@@ -34,7 +34,7 @@ public class gearScript : MonoBehaviour
 				
 				// Forward sets -1 and shows the down button. Neutral and Back both set 1 and show
 				// the up button.
-				GearValue.Gearvalue = -1 ;
+				maincar.Gearvalue = -1 ;
 				
 				
 				gearup.SetActive(false);
@@ -49,7 +49,7 @@ public class gearScript : MonoBehaviour
 				
 				Debug.Log ("in gearneutral");
 				
-				GearValue.Gearvalue = 1;
+				maincar.Gearvalue = 1;
 				
 		
 				gearup.SetActive(true);
@@ -68,7 +68,7 @@ public class gearScript : MonoBehaviour
 				gearup.SetActive(true);
 				gearNeutral.SetActive(false);		
 				
-				GearValue.Gearvalue = 1;
+				maincar.Gearvalue = 1;
 				
 				
 				
