@@ -20,7 +20,7 @@ public class LevelManager : MonoBehaviour {
 	public SmoothFollow smoothFollowScript;
 	public GameObject names;
 	public GameObject plan;
-	private Image Sp;
+	private Image banner;
 	// Use this for initialization
 	void Start ()
 	{
@@ -267,14 +267,14 @@ public class LevelManager : MonoBehaviour {
 		Debug.Log ("level number move");
 		// Needs an active object named "Names" with an Image; GameObject.Find returns null
 		// otherwise and the next line throws.
-		Sp = GameObject.Find ("Names").GetComponent<Image> ();
+		banner = GameObject.Find ("Names").GetComponent<Image> ();
 		// Loads a sprite from Resources by level number, e.g. level 3 loads "Names/l3". If no such
 		// sprite exists the banner is left with no sprite.
-		Sprite S = (Sprite)Resources.Load("Names/l" + PlayerPrefs.GetInt("LevelNo"),typeof(Sprite));
-		Sp.sprite = S;
+		Sprite sprite = (Sprite)Resources.Load("Names/l" + PlayerPrefs.GetInt("LevelNo"),typeof(Sprite));
+		banner.sprite = sprite;
 		// Slides the banner in to local x 7.06 over 2.5 seconds, then iTween calls MoveBack on
 		// this object.
-		iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true,
+		iTween.MoveTo (banner.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true,
 											   "oncomplete","MoveBack","oncompletetarget", gameObject));
 
 	}
@@ -285,7 +285,7 @@ public class LevelManager : MonoBehaviour {
 	{
 		// No "islocal" is given here, so x 20.9 is a world position, unlike the local target of
 		// the slide-in.
-		iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", 20.9f, "time", 2.5f));
+		iTween.MoveTo (banner.gameObject, iTween.Hash ("x", 20.9f, "time", 2.5f));
 		                                          
 	}
 	// Update is called once per frame
