@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// One short test a job, through the player's scenes and commands.
+/// What each screen, button and vehicle does, through the player's scenes and commands.
 /// </summary>
 public class Jobs
 {

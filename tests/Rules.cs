@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// The rules, branches and error paths the jobs rest on, and the mended faults.
+/// The game's rules, branches and error paths, and the faults that were mended.
 /// </summary>
 public class Rules
 {
